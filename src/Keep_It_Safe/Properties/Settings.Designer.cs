@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Resources;
+using System.Windows.Forms;
+
+namespace Keep_It_Safe.Properties
+{
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+		
+		private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+		
+		public static Settings Default {
+			get {
+				return defaultInstance;
+			}
+		}
+	}
+}
