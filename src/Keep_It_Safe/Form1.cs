@@ -10,17 +10,23 @@ namespace Keep_It_Safe
     /// Window with the two lists: programs installed inside the sandbox (listView) and files inside
     /// it (lstVirtualizedFiles).
     /// </summary>
-    public class Form1 : Form
+    public class frmProgramKIS : Form
     {
         private System.Windows.Forms.Label lblPro1;
         private System.Windows.Forms.Label lblFiles;
         private System.Windows.Forms.ListBox lstVirtualizedFiles;
         private System.Windows.Forms.ListView listView;
+        private System.Windows.Forms.ImageList imageList;
         private System.ComponentModel.IContainer components = null;
 
-        public Form1()
+        /// <summary>
+        /// Fills both lists the way frmMainSummary's Programs page fills its own.
+        /// </summary>
+        public frmProgramKIS(DorteVio.BZ bz)
         {
             InitializeComponent();
+            new DorteVio.UninstallersDisplay(bz, listView, imageList).Populate();
+            FormsNUCs.frmMainSummary.ShowVirtualizedFiles(lstVirtualizedFiles, this);
         }
 
         protected override void Dispose(bool disposing)
@@ -36,6 +42,8 @@ namespace Keep_It_Safe
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.lblPro1 = new System.Windows.Forms.Label();
             this.lblFiles = new System.Windows.Forms.Label();
             this.lstVirtualizedFiles = new System.Windows.Forms.ListBox();
@@ -82,11 +90,17 @@ namespace Keep_It_Safe
             this.listView.MultiSelect = false;
             this.listView.Name = "listView";
             this.listView.Size = new System.Drawing.Size(468, 122);
+            this.listView.SmallImageList = this.imageList;
             this.listView.TabIndex = 107;
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.SmallIcon;
             // 
-            // Form1
+            // imageList
+            // 
+            this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageList.ImageSize = new System.Drawing.Size(16, 16);
+            // 
+            // frmProgramKIS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -95,8 +109,8 @@ namespace Keep_It_Safe
             this.Controls.Add(this.lblFiles);
             this.Controls.Add(this.lstVirtualizedFiles);
             this.Controls.Add(this.listView);
-            this.Name = "Form1";
-            this.Text = "Form1";
+            this.Name = "frmProgramKIS";
+            this.Text = "selriTec Internet Shield";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

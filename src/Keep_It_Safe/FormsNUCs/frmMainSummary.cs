@@ -359,21 +359,27 @@ namespace Keep_It_Safe.FormsNUCs
                 lblMsg.Visible = true;
             } 
 
-            ShowVirtualizedFiles();
+            ShowVirtualizedFiles( lstVirtualizedFiles, this );
         }
 
-        private void ShowVirtualizedFiles()
+        /// <summary>
+        /// Fills lstVirtualizedFiles with the files inside the sandbox; frmProgramKIS fills its own
+        /// list the same way.
+        /// </summary>
+        internal static void ShowVirtualizedFiles( ListBox lstVirtualizedFiles, Control owner )
         {
             try
             {
                 lstVirtualizedFiles.Items.Clear();
                 string wind = Environment.SystemDirectory;
-                string Drive = Path.GetPathRoot( Environment.SystemDirectory );
+                // The separator keeps the root defined where SystemDirectory is "" (Mono), where
+                // it is "/".
+                string Drive = Path.GetPathRoot( Environment.SystemDirectory + Path.DirectorySeparatorChar );
                 // Builds the path from the system drive's root, e.g. "C:\" gives
                 // "C:\Virtual\Untrusted".
                 string FilePath = Drive + @"Virtual\Untrusted";
                 DirectoryInfo dirinfo = new DirectoryInfo( FilePath );
-                string pattern = "*.exe; *.msi; *.ini;*.EXE; *.MSI; *.INI; ";
+                string pattern = "*.exe;*.msi;*.ini;*.EXE;*.MSI;*.INI";
                 // Each piece of the split is passed as a search pattern, and every subfolder is
                 // searched.
                 foreach( string pat in pattern.Split( ';' ) )
@@ -390,7 +396,7 @@ namespace Keep_It_Safe.FormsNUCs
             }
             // Runs after both the listing and the error path, so the wait cursor is always
             // cleared.
-            Cursor = Cursors.Default;
+            owner.Cursor = Cursors.Default;
         }
 
         private void frmMainSummary_Load( object sender, EventArgs e )

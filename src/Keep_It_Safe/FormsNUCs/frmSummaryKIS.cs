@@ -42,7 +42,7 @@ namespace Keep_It_Safe.FormsNUCs
             processesDisplay = new DorteVio.ProcessesDisplay(bz, lvProcesses, ilIcons);
 
             string str = "";
-            bz.utils.RegReadStr(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\DorteVio\Settings", "Version", out str);
+            bz.utils.RegReadStr(Microsoft.Win32.Registry.LocalMachine, @"SOFTWARE\DorteVio\Settings", "Version", ref str);
             lblVersion.Text = str;
             bzEventsCallbackPtr = new DorteVio.BZAPI.BZEVENTS_CALLBACK(BzEventsCallback);
 
@@ -112,7 +112,7 @@ namespace Keep_It_Safe.FormsNUCs
             hlpRunning = false;
             usrRunning = false;
 
-            bz.api.IsBzActive(out bzRunning, out hlpRunning, out usrRunning);
+            bz.api.IsBzActive(ref bzRunning, ref hlpRunning, ref usrRunning);
 
             // The usr flag is not checked. When both service and helper are already down, the form
             // closes without an elevated stop.
@@ -226,7 +226,7 @@ namespace Keep_It_Safe.FormsNUCs
             uint TotalPrivacyChecks = 0;
             uint TotalSystemChecks = 0;
             // The first three values are for this session and the last three are running totals.
-            bz.api.QueryStatistics(out InternetChecks, out PrivacyChecks, out SystemChecks, out TotalInternetChecks, out TotalPrivacyChecks, out TotalSystemChecks);
+            bz.api.QueryStatistics(ref InternetChecks, ref PrivacyChecks, ref SystemChecks, ref TotalInternetChecks, ref TotalPrivacyChecks, ref TotalSystemChecks);
             // Statistics are saved on every refresh, once per 10 s timer tick.
             bz.api.SaveStatistics();
 
@@ -246,7 +246,7 @@ namespace Keep_It_Safe.FormsNUCs
 
             // When inactive, the title names each stopped part. For example, service and user
             // stopped but helper running gives "(svc, usr)".
-            if (bz.api.IsBzActive(out bzRunning, out hlpRunning, out usrRunning))
+            if (bz.api.IsBzActive(ref bzRunning, ref hlpRunning, ref usrRunning))
                 lblTitle.Text = "selriTec Internet Shield is active";
             else
             {
