@@ -63,6 +63,9 @@ namespace Keep_It_Safe.FormsNUCs
             this.btnRestore = new System.Windows.Forms.Button();
             this.ProgramTimer = new System.Windows.Forms.Timer( this.components );
             this.lblStatusbarMsg = new System.Windows.Forms.Label();
+            this.btnPolicy = new System.Windows.Forms.Button();
+            this.btnConfiguration = new System.Windows.Forms.Button();
+            this.btnEventLog = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.btnSummary)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnProgram)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.LeftWorkareaTop)).BeginInit();
@@ -310,7 +313,7 @@ namespace Keep_It_Safe.FormsNUCs
             // 
             this.mnuSurf.Name = "mnuSurf";
             this.mnuSurf.Size = new System.Drawing.Size( 118, 22 );
-            this.mnuSurf.Visible = false;
+            this.mnuSurf.Text = "Surf out of selriTec Internet Shield";
             this.mnuSurf.Click += new System.EventHandler( this.mnuSurf_Click );
             // 
             // mnuUnload
@@ -318,7 +321,6 @@ namespace Keep_It_Safe.FormsNUCs
             this.mnuUnload.Name = "mnuUnload";
             this.mnuUnload.Size = new System.Drawing.Size( 118, 22 );
             this.mnuUnload.Text = "Unload";
-            this.mnuUnload.Visible = false;
             this.mnuUnload.Click += new System.EventHandler( this.mnuUnload_Click );
             // 
             // notifyIcon
@@ -446,9 +448,11 @@ namespace Keep_It_Safe.FormsNUCs
             this.listView.MultiSelect = false;
             this.listView.Name = "listView";
             this.listView.Size = new System.Drawing.Size( 468, 124 );
+            this.listView.SmallImageList = this.imageList;
             this.listView.TabIndex = 111;
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = System.Windows.Forms.View.SmallIcon;
+            this.listView.ItemActivate += new System.EventHandler( this.listView_ItemActivate );
             // 
             // btnCreate
             // 
@@ -496,6 +500,33 @@ namespace Keep_It_Safe.FormsNUCs
             this.lblStatusbarMsg.Text = "Please wait .......";
             this.lblStatusbarMsg.Visible = false;
             // 
+            // btnPolicy
+            // 
+            this.btnPolicy.Location = new System.Drawing.Point( 11, 188 );
+            this.btnPolicy.Name = "btnPolicy";
+            this.btnPolicy.Size = new System.Drawing.Size( 190, 28 );
+            this.btnPolicy.TabIndex = 119;
+            this.btnPolicy.Text = "Protection policy";
+            this.btnPolicy.Click += new System.EventHandler( this.btnPolicy_Click );
+            // 
+            // btnConfiguration
+            // 
+            this.btnConfiguration.Location = new System.Drawing.Point( 11, 222 );
+            this.btnConfiguration.Name = "btnConfiguration";
+            this.btnConfiguration.Size = new System.Drawing.Size( 190, 28 );
+            this.btnConfiguration.TabIndex = 120;
+            this.btnConfiguration.Text = "Trusted files";
+            this.btnConfiguration.Click += new System.EventHandler( this.btnConfiguration_Click );
+            // 
+            // btnEventLog
+            // 
+            this.btnEventLog.Location = new System.Drawing.Point( 11, 256 );
+            this.btnEventLog.Name = "btnEventLog";
+            this.btnEventLog.Size = new System.Drawing.Size( 190, 28 );
+            this.btnEventLog.TabIndex = 121;
+            this.btnEventLog.Text = "Event log";
+            this.btnEventLog.Click += new System.EventHandler( this.btnEventLog_Click );
+            // 
             // frmMainSummary
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 13F );
@@ -512,6 +543,9 @@ namespace Keep_It_Safe.FormsNUCs
             this.Controls.Add( this.btnSnapShot );
             this.Controls.Add( this.btnSummary );
             this.Controls.Add( this.btnProgram );
+            this.Controls.Add( this.btnPolicy );
+            this.Controls.Add( this.btnConfiguration );
+            this.Controls.Add( this.btnEventLog );
             this.Controls.Add( this.lstVirtualizedFiles );
             this.Controls.Add( this.btnMinimize );
             this.Controls.Add( this.lblMsg );
@@ -598,5 +632,8 @@ namespace Keep_It_Safe.FormsNUCs
       private System.Windows.Forms.Button btnRestore;
       private System.Windows.Forms.Timer ProgramTimer;
       private System.Windows.Forms.Label lblStatusbarMsg;
+      private System.Windows.Forms.Button btnPolicy;
+      private System.Windows.Forms.Button btnConfiguration;
+      private System.Windows.Forms.Button btnEventLog;
     }
 }

@@ -131,6 +131,24 @@ namespace Keep_It_Safe.FormsNUCs
             btnRestore.Visible = true;
         }
 
+        private void btnPolicy_Click( object sender, EventArgs e )
+        {
+            frmPolicy objfrmPolicy = new frmPolicy( bz );
+            objfrmPolicy.ShowDialog();
+        }
+
+        private void btnConfiguration_Click( object sender, EventArgs e )
+        {
+            frmConfiguration objfrmConfiguration = new frmConfiguration( bz );
+            objfrmConfiguration.ShowDialog();
+        }
+
+        private void btnEventLog_Click( object sender, EventArgs e )
+        {
+            frmEventLog objfrmEventLog = new frmEventLog( bz );
+            objfrmEventLog.ShowDialog();
+        }
+
         /// <summary>
         /// Every page's controls are hidden here. A control added to any page must be listed here
         /// too, or it stays visible on the other pages.
@@ -275,9 +293,9 @@ namespace Keep_It_Safe.FormsNUCs
             bool drv = false, svc = false, hlpr = false;
             bz.api.IsBzActive( ref drv, ref svc, ref hlpr );
 
-            // If the driver or service still reports active, the form just closes. Otherwise an
-            // elevated engine stop must succeed before it closes.
-            if( drv || svc )
+            // If neither the driver nor the service reports active, the form just closes. Otherwise
+            // an elevated engine stop must succeed before it closes.
+            if( !drv && !svc )
                 this.Close();
             else
             {
@@ -769,6 +787,14 @@ namespace Keep_It_Safe.FormsNUCs
         }
         #endregion
 
+
+        /// <summary>
+        /// Activating a listed program runs its uninstaller inside the sandbox.
+        /// </summary>
+        private void listView_ItemActivate( object sender, EventArgs e )
+        {
+            uninstallersDisplay.UninstallProg( listView.SelectedItems[0] );
+        }
 
         #region Call the populate function for reload the content in the listview every 6 second.
 
