@@ -75,6 +75,8 @@ namespace Keep_It_Safe.Tests
         /// </summary>
         public static void Uninstallers(params string[] nameProgArgs)
         {
+            // Mono keeps each key it has opened: an entry that its uninstaller removed from disk
+            // is not made again under the same name.
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\DorteVio\BzUninstallers", false);
             for (int i = 0; i < nameProgArgs.Length; i += 3)
             {
@@ -135,7 +137,7 @@ namespace Keep_It_Safe.Tests
 
     /// <summary>
     /// Answers the modal windows that the code under test opens, in order: a message box with
-    /// one button is closed and others take the next answer (the DialogResult's name), a file
+    /// one button is closed and others take the next answer (a button's text), a file
     /// dialog takes a path, and any other window an action run on its own thread. Each message
     /// box's text is recorded.
     /// </summary>
@@ -167,8 +169,10 @@ namespace Keep_It_Safe.Tests
                 foreach (Form f in forms)
                 {
                     if (!f.Visible || !f.Modal || !f.IsHandleCreated || seen.Contains(f)) continue;
+                    if (f.GetType().Name == "MessageBoxForm" && !Harness.Field<bool>(f, "buttons_placed")) continue;
                     seen.Add(f);
-                    Answer(f);
+                    try { Answer(f); }
+                    catch (Exception e) { messages.Add("no answer: " + e.Message); }
                 }
             }
         }
@@ -180,8 +184,9 @@ namespace Keep_It_Safe.Tests
             {
                 messages.Add(Harness.Field<string>(f, "msgbox_text"));
                 Button[] buttons = Harness.Field<Button[]>(f, "buttons").Where(b => b != null).ToArray();
-                string answer = buttons.Length == 1 ? buttons[0].DialogResult.ToString() : (string)answers.Dequeue();
-                f.BeginInvoke(new MethodInvoker(buttons.First(b => b.DialogResult.ToString() == answer).PerformClick));
+                string answer = buttons.Length == 1 ? buttons[0].Text : (string)answers.Dequeue();
+                Button button = buttons.First(b => b.Text.Replace("&", "") == answer.Replace("&", ""));
+                f.BeginInvoke(new MethodInvoker(button.PerformClick));
             }
             else if (kind == "DialogForm")
             {

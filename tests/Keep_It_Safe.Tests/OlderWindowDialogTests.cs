@@ -24,7 +24,7 @@ namespace Keep_It_Safe.Tests
         [Fact]
         public void ProgramWindowListsTheProgramsAndTheFilesInsideTheSandbox()
         {
-            Harness.Uninstallers("Editor", "/bin/true", "");
+            Harness.Uninstallers("Viewer", "/bin/true", "");
             Harness.UntrustedFiles("setup/Setup.msi", "app.exe", "CONFIG.INI", "readme.txt");
             string[] programs = null, files = null;
 
@@ -36,7 +36,7 @@ namespace Keep_It_Safe.Tests
             })))
                 Harness.Handler(window, "btnProgram_Click");
 
-            Assert.Equal(new[] { "Editor" }, programs);
+            Assert.Equal(new[] { "Viewer" }, programs);
             Assert.Equal(new[] { "app.exe", "CONFIG.INI", "Setup.msi" }, files);
         }
 
