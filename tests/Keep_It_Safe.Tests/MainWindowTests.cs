@@ -113,6 +113,7 @@ namespace Keep_It_Safe.Tests
             ListView list = Control<ListView>("listView");
 
             Harness.Handler(form, "btnProgram_Click");
+            Assert.True(form.Controls.GetChildIndex(list) < form.Controls.GetChildIndex(Control<PictureBox>("RightWorkarea")), "hidden behind the page");
             Assert.Equal(new[] { "Editor" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "setup.msi" }, Control<ListBox>("lstVirtualizedFiles").Items.Cast<string>());
             Assert.True(Control<Label>("lblMsg").Visible);

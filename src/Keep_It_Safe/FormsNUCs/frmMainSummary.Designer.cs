@@ -547,6 +547,7 @@ namespace Keep_It_Safe.FormsNUCs
             this.Controls.Add( this.btnConfiguration );
             this.Controls.Add( this.btnEventLog );
             this.Controls.Add( this.lstVirtualizedFiles );
+            this.Controls.Add( this.listView );
             this.Controls.Add( this.btnMinimize );
             this.Controls.Add( this.lblMsg );
             this.Controls.Add( this.btnClose );
@@ -562,7 +563,6 @@ namespace Keep_It_Safe.FormsNUCs
             this.Controls.Add( this.RightWorkarea );
             this.Controls.Add( this.LeftWorkareaTop );
             this.Controls.Add( this.btnNewVersion );
-            this.Controls.Add( this.listView );
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject( "$this.Icon" )));
             this.Name = "frmMainSummary";
