@@ -390,8 +390,8 @@ namespace Keep_It_Safe.FormsNUCs
             {
                 lstVirtualizedFiles.Items.Clear();
                 string wind = Environment.SystemDirectory;
-                // The separator keeps the root defined where SystemDirectory is "" (Mono), where
-                // it is "/".
+                // SystemDirectory is "" under Mono: with a separator added the root is "/" there,
+                // and the system drive's root on Windows.
                 string Drive = Path.GetPathRoot( Environment.SystemDirectory + Path.DirectorySeparatorChar );
                 // Builds the path from the system drive's root, e.g. "C:\" gives
                 // "C:\Virtual\Untrusted".
