@@ -92,13 +92,19 @@ namespace Keep_It_Safe.Tests
         }
 
         /// <summary>
-        /// The main window as Program.Main creates and shows it. Forms of earlier tests are
-        /// finalized first: their finalizer stops the user session that all of them share.
+        /// Finalizes the windows of earlier tests before a new one opens its session: their
+        /// finalizer stops the user session that all of them share.
         /// </summary>
-        public static frmMainSummary MainWindow(bool doEngineStart)
+        public static void FinalizeEarlierWindows()
         {
             GC.Collect();
             GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>The main window as Program.Main creates and shows it.</summary>
+        public static frmMainSummary MainWindow(bool doEngineStart)
+        {
+            FinalizeEarlierWindows();
             var form = new frmMainSummary(doEngineStart);
             form.Show();
             Application.DoEvents();

@@ -16,8 +16,7 @@ namespace Keep_It_Safe.Tests
         public OlderWindowDialogTests()
         {
             Harness.EngineRunning = true;
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            Harness.FinalizeEarlierWindows();
             window = new frmSummaryKIS(false);
         }
 
