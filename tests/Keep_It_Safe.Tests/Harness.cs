@@ -154,10 +154,13 @@ namespace Keep_It_Safe.Tests
         readonly HashSet<Form> seen = new HashSet<Form>();
         readonly System.Threading.Timer timer;
 
-        public Dialogs(params object[] answers)
+        public Dialogs(params object[] answers) : this(TimeSpan.FromMilliseconds(100), answers) { }
+
+        /// <summary>Answers nothing before the given time has passed.</summary>
+        public Dialogs(TimeSpan firstAnswerAfter, params object[] answers)
         {
             this.answers = new Queue<object>(answers);
-            timer = new System.Threading.Timer(_ => Poll(), null, 100, 100);
+            timer = new System.Threading.Timer(_ => Poll(), null, firstAnswerAfter, TimeSpan.FromMilliseconds(100));
         }
 
         public string[] Messages

@@ -47,13 +47,16 @@ namespace Keep_It_Safe.Tests
         }
 
         [Fact]
-        public void StartupWithTheEngineStoppedSaysTheSessionCannotStart()
+        public void StartupWithTheEngineStoppedSaysTheSessionCannotStartAndOpensTheWindow()
         {
-            using (var dialogs = new Dialogs())
+            // The message box is left open while the programs timer ticks, as a user reading it would.
+            using (var dialogs = new Dialogs(TimeSpan.FromSeconds(8)))
             {
                 form = Harness.MainWindow(false);
                 Assert.Equal(new[] { "Cannot start user session. Running more than once?" }, dialogs.Messages);
             }
+            Assert.True(Control<Timer>("ProgramTimer").Interval < 8000);
+            Assert.True(form.Visible);
             Assert.False(Harness.EngineRunning);
         }
 
@@ -116,7 +119,7 @@ namespace Keep_It_Safe.Tests
             Assert.True(form.Controls.GetChildIndex(list) < form.Controls.GetChildIndex(Control<PictureBox>("RightWorkarea")), "hidden behind the page");
             Assert.Equal(new[] { "Editor" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "setup.msi" }, Control<ListBox>("lstVirtualizedFiles").Items.Cast<string>());
-            Assert.True(Control<Label>("lblMsg").Visible);
+            Assert.False(Control<Label>("lblMsg").Visible);
 
             list.Items[0].Selected = true;
             typeof(ListView).GetMethod("OnItemActivate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -124,6 +127,8 @@ namespace Keep_It_Safe.Tests
             Harness.WaitFor(() => !Directory.Exists(entry));
             Harness.Handler(form, "ProgramTimer_Tick");
             Assert.Empty(list.Items);
+            Harness.Handler(form, "btnProgram_Click");
+            Assert.True(Control<Label>("lblMsg").Visible);
         }
 
         [Fact]

@@ -60,6 +60,9 @@ namespace Keep_It_Safe.FormsNUCs
             FindAndKillProcessByID();
             this.doEngineStart = doEngineStart;
             processesDisplay = new DorteVio.ProcessesDisplay( bz, lvProcesses, ilIcons );
+            // populate uninstaller programs; ProgramTimer may tick while the message box below is open
+            Size imageSize = new Size( 32, 32 );
+            uninstallersDisplay = new DorteVio.UninstallersDisplay( bz, listView, imageList );
 
             // show version
             string ver = "";
@@ -81,10 +84,6 @@ namespace Keep_It_Safe.FormsNUCs
             {
                 MessageBox.Show( "Cannot start user session. Running more than once?", "Fatal" );
             }
-
-            // populate uninstaller programs
-            Size imageSize = new Size( 32, 32 );
-            DorteVio.UninstallersDisplay uninstallers = new DorteVio.UninstallersDisplay( bz, listView, imageList );
         }
 
         /// <summary>
@@ -119,7 +118,7 @@ namespace Keep_It_Safe.FormsNUCs
             RightWorkarea.BackgroundImage = Keep_It_Safe.Properties.Resources.program_right;
             listView.Visible = true;
             lstVirtualizedFiles.Visible = true;
-            lblMsg.Visible = true;
+            lblMsg.Visible = listView.Items.Count == 0;
         }
 
         private void btnSnapShot_Click( object sender, EventArgs e )
@@ -367,14 +366,14 @@ namespace Keep_It_Safe.FormsNUCs
             // populate the uninstaller-program-falures listbox
             uninstallersDisplay = new DorteVio.UninstallersDisplay( bz, listView, imageList );
             uninstallersDisplay.Populate();
-            // hide the message if the list is empty
+            // show the message if the list is empty
             if( listView.Items.Count == 0 )
             {
-                lblMsg.Visible = false;
+                lblMsg.Visible = true;
             }
             else
             {
-                lblMsg.Visible = true;
+                lblMsg.Visible = false;
             } 
 
             ShowVirtualizedFiles( lstVirtualizedFiles, this );
@@ -800,7 +799,7 @@ namespace Keep_It_Safe.FormsNUCs
 
         private void ProgramTimer_Tick( object sender, EventArgs e )
         {
-            // Depends on uninstallersDisplay, which RunProram creates during Load.
+            // uninstallersDisplay is created by the constructor, so the timer may tick before Load.
             uninstallersDisplay.Populate();
             
         }
