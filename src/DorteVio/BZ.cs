@@ -31,7 +31,7 @@ namespace DorteVio
 			{
 				msg = "BZClient.dll not found!";
 				MessageBox.Show( msg, "Fatal");
-				Application.Exit();
+				Environment.Exit( (int)api.BZC_ERR_DLL_ERROR );
 			}
 			
 			// The settings directory becomes the machine-wide Common AppData folder plus
@@ -42,7 +42,7 @@ namespace DorteVio
 			{
 				msg = "BZ not properly installed (mySettingsDir)!";
 				MessageBox.Show( msg, "Fatal");
-				Application.Exit();
+				Environment.Exit( (int)api.BZC_ERR_FAILURE );
 			}
 			
 			mySettingsDir = utils.FullPath( mySettingsDir, "DorteVio" );
@@ -52,7 +52,7 @@ namespace DorteVio
 			{
 				msg = "BZ not properly installed (bzDir)!";
 				MessageBox.Show( msg, "Fatal");
-				Application.Exit();
+				Environment.Exit( (int)api.BZC_ERR_FAILURE );
 			}
 			
 			clientGuiFullPath = utils.FullPath( bzDir, "ClientGui.exe");

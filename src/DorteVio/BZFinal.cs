@@ -92,7 +92,7 @@ namespace DorteVio
                     bFound = false;
 
                 if (bFound == false)
-                    this.tbDevices.Value = TB_LEVEL_NO_PROTECTION;
+                    this.tbInstallers.Value = TB_LEVEL_NO_PROTECTION;
             }
             
             // Devices
@@ -345,7 +345,7 @@ namespace DorteVio
             if (bz.api.Processes_EnumVirt(ref pids) == false)
                 return;
                 
-            for (int i = 0; i <= pids[0]; i++)
+            for (int i = 1; i <= pids[0]; i++)
             {
                 string progName = "";
                 if (bz.api.Processes_QueryProcessName(pids[i], ref progName) == true)
@@ -365,6 +365,7 @@ namespace DorteVio
                         // missing, is not listed.
                         Icon iconFile = Icon.ExtractAssociatedIcon(progName);
                         ilIcons.Images.Add(iconFile);
+                        iconFile.Dispose();
                         // Index of the image just added. This holds because images are only added
                         // here after the Clear above.
                         lvItem.ImageIndex = ilIcons.Images.Count - 1;      
@@ -403,7 +404,6 @@ namespace DorteVio
 
         public UninstallersDisplay(BZ bz, ListView lvUninstallers, ImageList ilIcons)
         {
-            bz = new BZ();
             this.bz = bz;
             this.lvUninstallers = lvUninstallers;
             this.ilIcons = ilIcons;
@@ -472,6 +472,7 @@ namespace DorteVio
                         // An entry whose icon cannot be extracted is not listed.
                         Icon iconFile = Icon.ExtractAssociatedIcon(uninstaller.iconFile);
                         ilIcons.Images.Add(iconFile);
+                        iconFile.Dispose();
                         lvItem.ImageIndex = ilIcons.Images.Count - 1;
                     }
                     catch
@@ -536,11 +537,13 @@ namespace DorteVio
         {
             try
             {
-                RegistryKey rk = regKey.OpenSubKey(subKey);
-                data = (string)rk.GetValue(value);
-                if (data == null)
-                    return false;
-                return true;
+                using (RegistryKey rk = regKey.OpenSubKey(subKey))
+                {
+                    data = (string)rk.GetValue(value);
+                    if (data == null)
+                        return false;
+                    return true;
+                }
             }
             catch 
             {
@@ -607,6 +610,7 @@ namespace DorteVio
 
             DialogResult dialogResult = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
         

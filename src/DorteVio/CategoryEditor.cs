@@ -142,6 +142,12 @@ namespace DorteVio
 			XmlAttribute		xmlAtt;
 			XmlNode				itemNode;
 
+			// Nothing can be added to a settings file that did not load.
+			if (root == null)
+			{
+				MessageBox.Show( "Cannot read " + xmlFileName, "Error" );
+				return;
+			}
 			// Creates the Category element on first use if the file has none for this name.
 			if (categoryNode == null)
 			{
@@ -160,11 +166,13 @@ namespace DorteVio
 			itemNode.Attributes.Append( xmlAtt );
 
 			categoryNode.AppendChild( itemNode );
-			// A failed save is ignored. LoadXml then reloads from disk, so an item that was not
+			// A failed save is reported. LoadXml then reloads from disk, so an item that was not
 			// saved disappears from the list.
 			try {
 				doc.Save( xmlFileName );
-			} catch {}
+			} catch (Exception e) {
+				MessageBox.Show( e.Message, "Error" );
+			}
 			
 			bz.api.RefreshEngine();
 			try {
@@ -183,8 +191,8 @@ namespace DorteVio
 			foreach( XmlNode aNode2 in categoryNode.ChildNodes)
 			{
 				aNode = aNode2;
-				val = aNode.Attributes.GetNamedItem("path").Value;
-				if (val.Equals( item, System.StringComparison.InvariantCultureIgnoreCase ))
+				val = aNode.Attributes.GetNamedItem("path")?.Value;
+				if (item.Equals( val, System.StringComparison.InvariantCultureIgnoreCase ))
 				{
 					categoryNode.RemoveChild( aNode );
 					break;

@@ -74,7 +74,7 @@ namespace DorteVio
 		//---------
 		public bool ExportToHtml()
 		{
-			StreamReader	sr;
+			StreamReader	sr = null;
 			StreamWriter	sw;
 			string			aLine;
 			string			[] record;
@@ -86,6 +86,8 @@ namespace DorteVio
 				// Overwrites tmpHtml.html on each export.
 				sw = new StreamWriter( bz.utils.FullPath( bz.mySettingsDir, "tmpHtml.html") );
 			} catch {
+				if (sr != null)
+					sr.Close();
 				return false;
 			}
 			sw.WriteLine("<style>\n" +

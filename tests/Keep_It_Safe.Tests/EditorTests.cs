@@ -143,7 +143,7 @@ namespace Keep_It_Safe.Tests
         {
             string stored = null;
             string[] removed = null;
-            File.WriteAllText(clientDefs, "<ClientDefs><Category name=\"TrustedFiles\"><Item path=\"D:\\Mixed\\Case.EXE\" /></Category></ClientDefs>");
+            File.WriteAllText(clientDefs, "<ClientDefs><Category name=\"TrustedFiles\"><Item /><Item path=\"D:\\Mixed\\Case.EXE\" /></Category></ClientDefs>");
 
             InDialog("btnConfiguration_Click", f =>
             {
@@ -157,6 +157,34 @@ namespace Keep_It_Safe.Tests
 
             Assert.Contains("path=\"NOTEPAD.EXE\"", stored);
             Assert.Equal(new[] { "notepad.exe" }, removed);
+        }
+
+        [Fact]
+        public void ConfigurationDialogSaysWhenTheSettingsFileCannotBeReadOrSaved()
+        {
+            File.Delete(clientDefs);
+            string[] unread = InDialog("btnConfiguration_Click", f =>
+            {
+                try { Control<Button>(f, "btnAdd").PerformClick(); }
+                finally { f.Close(); }
+            }, Type("game.exe"));
+
+            File.Copy(Path.Combine(Harness.OutDir, "ClientDefs.xml"), clientDefs);
+            string[] listed = null;
+            string[] unsaved = InDialog("btnConfiguration_Click", f =>
+            {
+                // A folder in the file's place: even root cannot save over it.
+                File.Delete(clientDefs);
+                Directory.CreateDirectory(clientDefs);
+                Control<Button>(f, "btnAdd").PerformClick();
+                listed = Listed(f);
+                f.Close();
+            }, Type("game.exe"));
+            Directory.Delete(clientDefs);
+
+            Assert.StartsWith("Cannot read ", Assert.Single(unread));
+            Assert.Single(unsaved);
+            Assert.Empty(listed);
         }
 
         [Fact]
