@@ -105,6 +105,18 @@ namespace Keep_It_Safe.Tests
         }
 
         [Fact]
+        public void ProcessEventBeforeTheWindowIsShownRefreshesNothing()
+        {
+            Harness.FinalizeEarlierWindows();
+            form = new frmMainSummary(true);
+            BZ bz = Control<BZ>("bz");
+
+            form.BzEventsCallback(bz.api.BZEVENT_PROCESS_STARTED, 1, bz.api.RL_TRUSTGROUP_ID_UNTRUSTED, "/bin/sleep");
+
+            Assert.Empty(Control<ListView>("lvProcesses").Items);
+        }
+
+        [Fact]
         public void ProgramsPageListsWhatIsInsideAndUninstallsAnActivatedProgram()
         {
             // The uninstaller removes its own entry, as an uninstaller does.
@@ -150,6 +162,25 @@ namespace Keep_It_Safe.Tests
         }
 
         [Fact]
+        public void SnapshotPageSaysWhenASnapshotCannotBeCreated()
+        {
+            form = Harness.MainWindow(true);
+            Harness.Handler(form, "btnSnapShot_Click");
+            Directory.Delete(Harness.Untrusted, true);
+
+            // The worker must reach the window's controls from the window's own thread.
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+            using (var dialogs = new Dialogs(Path.Combine(Harness.Root, "none.bz")))
+            {
+                Harness.Handler(form, "btnCreate_Click");
+                Harness.WaitFor(() => Control<Button>("btnCreate").Enabled);
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
+                Assert.Equal(new[] { "Snapshot could not be created" }, dialogs.Messages);
+            }
+            Harness.UntrustedFiles();
+        }
+
+        [Fact]
         public void SnapshotPageReportsARestoreThatIsRefused()
         {
             string notASnapshot = Path.Combine(Harness.Root, "page-notes.bz");
@@ -157,10 +188,12 @@ namespace Keep_It_Safe.Tests
             form = Harness.MainWindow(true);
             Harness.Handler(form, "btnSnapShot_Click");
 
+            System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
             using (var dialogs = new Dialogs("Yes", notASnapshot))
             {
                 Harness.Handler(form, "btnRestore_Click");
                 Harness.WaitFor(() => dialogs.Messages.Length == 2);
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                 Assert.Equal("Snapshot could not be restored", dialogs.Messages[1]);
             }
         }
@@ -195,6 +228,9 @@ namespace Keep_It_Safe.Tests
                 Assert.Single(dialogs.Messages);
             }
             Assert.True(form.IsDisposed);
+            bool service = false, helpers = false, session = true;
+            Control<BZ>("bz").api.IsBzActive(ref service, ref helpers, ref session);
+            Assert.False(session);
         }
 
         [Fact]

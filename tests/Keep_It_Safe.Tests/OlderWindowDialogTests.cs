@@ -40,6 +40,14 @@ namespace Keep_It_Safe.Tests
         }
 
         [Fact]
+        public void ProcessEventBeforeTheWindowIsShownRefreshesNothing()
+        {
+            window.BzEventsCallback(1, 1, 2, "/bin/sleep");
+
+            Assert.Empty(Harness.Field<ListView>(window, "lvProcesses").Items);
+        }
+
+        [Fact]
         public void SnapshotDialogCreatesASnapshotFileOfTheUntrustedGroup()
         {
             Harness.UntrustedFiles("docs/app.exe");

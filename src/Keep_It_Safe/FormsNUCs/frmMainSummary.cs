@@ -243,10 +243,13 @@ namespace Keep_It_Safe.FormsNUCs
         public void BzEventsCallback( uint bzEvent, uint dwPid, uint dwTrustGroupId, string fileName )
         {
             // BeginInvoke queues the refresh onto the form's thread and returns without waiting,
-            // so the callback does not block the engine. It needs the window handle to exist
-            // already.
+            // so the callback does not block the engine. It needs the window handle, so an event
+            // that comes before the window is shown or after it is closed refreshes nothing.
             if( bzEvent == bz.api.BZEVENT_PROCESS_STARTED || bzEvent == bz.api.BZEVENT_PROCESS_ENDED )
-                this.BeginInvoke( new RefreshDelegate( RefreshProcesses ) );
+            {
+                if( this.IsHandleCreated )
+                    this.BeginInvoke( new RefreshDelegate( RefreshProcesses ) );
+            }
             else if( bzEvent == bz.api.BZEVENT_PROGRAMFILE_CREATED_ON_DISK )
             {
                 notifyIcon.ShowBalloonTip( 3000, "selriTec Internet Shield", "New program created:\n" + Path.GetFileName( fileName ), ToolTipIcon.Info );
@@ -398,12 +401,15 @@ namespace Keep_It_Safe.FormsNUCs
                 DirectoryInfo dirinfo = new DirectoryInfo( FilePath );
                 string pattern = "*.exe;*.msi;*.ini;*.EXE;*.MSI;*.INI";
                 // Each piece of the split is passed as a search pattern, and every subfolder is
-                // searched.
+                // searched. Where patterns ignore case, two of them find the same file: it is
+                // listed once.
+                var listed = new System.Collections.Generic.HashSet<string>();
                 foreach( string pat in pattern.Split( ';' ) )
                 {
                     foreach( FileInfo files in dirinfo.GetFiles( pat, SearchOption.AllDirectories ) )
                     {
-                        lstVirtualizedFiles.Items.Add( files.Name );
+                        if( listed.Add( files.FullName ) )
+                            lstVirtualizedFiles.Items.Add( files.Name );
                     }
                 }
             }
@@ -592,9 +598,13 @@ namespace Keep_It_Safe.FormsNUCs
         private void backgroundWorker1_DoWork( object sender, System.ComponentModel.DoWorkEventArgs e )
         {
             #region Backgroundwokder use to resist form from flashing
+            // DoWork runs on a pool thread: the form and its controls are changed through Invoke,
+            // on the form's own thread.
+            this.Invoke( (MethodInvoker)delegate {
             this.SetStyle( ControlStyles.UserPaint, true );
             this.SetStyle( ControlStyles.OptimizedDoubleBuffer, true );
             this.SetStyle( ControlStyles.AllPaintingInWmPaint, true );
+            } );
             #endregion
             try
             {
@@ -621,16 +631,20 @@ namespace Keep_It_Safe.FormsNUCs
                     {
                         backgroundWorker1.ReportProgress( ( i * 100 / ( a - 1 ) ) );
                     }
+                    this.Invoke( (MethodInvoker)delegate {
                     toolStripStatusLabel1.Text = "Loading ... Thanks for your patience";
+                    } );
                     #endregion
 
                 }
                 else
                 {
+                    this.Invoke( (MethodInvoker)delegate {
                     MessageBox.Show( "Snapshot could not be created" );
                     btnRestore.Enabled = true;
                     btnCreate.Enabled = true;
                     statusStrip1.Visible = false;
+                    } );
                     // Setting Cancel makes RunWorkerCompleted see Cancelled as true, which
                     // suppresses the success message.
                     e.Cancel = true;
@@ -640,7 +654,7 @@ namespace Keep_It_Safe.FormsNUCs
             #region Catch the exception
             catch( Exception f )
             {
-                MessageBox.Show( f.ToString() );
+                this.Invoke( (MethodInvoker)delegate { MessageBox.Show( f.ToString() ); } );
                 // An exception also counts as cancelled, so no success message follows it.
                 e.Cancel = true;
             }
@@ -698,19 +712,23 @@ namespace Keep_It_Safe.FormsNUCs
             {
                 backgroundWorker2.ReportProgress( ( i * 100 / ( a - 1 ) ) );
             }
+            // On a pool thread, like backgroundWorker1_DoWork: controls and messages go through Invoke.
+            this.Invoke( (MethodInvoker)delegate {
             toolStripStatusLabel1.Text = "Loading ... Thanks for your patience";
+            } );
             #endregion
             bz = new BZ();
             // Only BZC_ERR_SUCCESS counts as restored. Any other code reports failure.
             if( bz.api.Elevate_RestoreSnapshot( bz.api.RL_TRUSTGROUP_ID_UNTRUSTED, openFileDialog.FileName ) == bz.api.BZC_ERR_SUCCESS )
             {
-                MessageBox.Show( "Snapshot restored successfully" );
+                this.Invoke( (MethodInvoker)delegate { MessageBox.Show( "Snapshot restored successfully" ); } );
 
             }
             else
             {
-                MessageBox.Show( "Snapshot could not be restored" );
+                this.Invoke( (MethodInvoker)delegate { MessageBox.Show( "Snapshot could not be restored" ); } );
             }
+            fs.Dispose();
         }
 
         private void backgroundWorker2_ProgressChanged( object sender, ProgressChangedEventArgs e )
@@ -807,7 +825,7 @@ namespace Keep_It_Safe.FormsNUCs
 
         private void frmMainSummary_FormClosing(object sender, FormClosingEventArgs e)
         {
-             
+            bz.api.UserSessionStop();
 
         }
 

@@ -57,11 +57,18 @@ namespace Keep_It_Safe.FormsNUCs
         }
 
         /// <summary>
-        /// The session is stopped only when the finalizer runs, not when the form closes.
+        /// The static callback keeps the form reachable, so the finalizer may never run: the
+        /// session is stopped when the form closes too.
         /// </summary>
         ~frmSummaryKIS()
         {
             bz.api.UserSessionStop();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            bz.api.UserSessionStop();
+            base.OnFormClosed(e);
         }
 
         private void notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -289,8 +296,10 @@ namespace Keep_It_Safe.FormsNUCs
         {
 			if( bzEvent == bz.api.BZEVENT_PROCESS_STARTED || bzEvent == bz.api.BZEVENT_PROCESS_ENDED )
 			{
-                // Using a delegate since control invoked from another thread is not supported
-                this.BeginInvoke(new RefreshDelegate(RefreshProcesses));
+                // Using a delegate since control invoked from another thread is not supported. It
+                // needs the window handle: before the form is shown or after it is closed, nothing.
+                if (this.IsHandleCreated)
+                    this.BeginInvoke(new RefreshDelegate(RefreshProcesses));
 			}
 
 			if( bzEvent == bz.api.BZEVENT_PROGRAMFILE_CREATED_ON_DISK )
