@@ -64,7 +64,7 @@ namespace DorteVio
 		//-----
 		public bool DoCommandLine(String[] args, ref uint exitCode)
 		{
-			uint		snapShotId;
+			uint		trustGroupId;
 			
 			if (args.Count() == 3 && args[0] == "/BZIMPORT")
 			{
@@ -75,8 +75,8 @@ namespace DorteVio
 					// Convert.ToUInt32 throws on negative, non-numeric or too-large ids. That
 					// case, and any exception from RestoreSnapshot, reports
 					// BZC_ERR_INVALID_PARAMS.
-					snapShotId = Convert.ToUInt32( args[ 1 ]);
-					exitCode = api.RestoreSnapshot(snapShotId, args[2]);
+					trustGroupId = Convert.ToUInt32( args[ 1 ]);
+					exitCode = api.RestoreSnapshot(trustGroupId, args[2]);
 					
 				} catch {
 					exitCode = api.BZC_ERR_INVALID_PARAMS;

@@ -496,8 +496,8 @@ namespace DorteVio
         /// </summary>
         public bool UninstallProg(ListViewItem lvItem)
         {
-            bool bActive = false, bRestart = false, bUpdate = false;
-            if (bz.api.IsBzActive(ref bActive, ref bRestart, ref bUpdate) == false)
+            bool bService = false, bHelperModules = false, bUserModule = false;
+            if (bz.api.IsBzActive(ref bService, ref bHelperModules, ref bUserModule) == false)
             {
                 MessageBox.Show("Protection must be active!");
                 return false;

@@ -22,8 +22,7 @@ namespace Keep_It_Safe
         [STAThread]
         private static int Main(string[] args)
         {
-            Process currentProcess = Process.GetCurrentProcess();//gets the process id of the currently running process
-            Pid = currentProcess.Id;
+            Pid = Process.GetCurrentProcess().Id;//gets the process id of the currently running process
 
             // Must run before any window is created, or SetCompatibleTextRenderingDefault throws.
             Application.EnableVisualStyles();
@@ -31,28 +30,28 @@ namespace Keep_It_Safe
 
             // Stays true unless "/STARTUP" is the only argument; the form receives false in that
             // case.
-            bool Startup = true;
+            bool doEngineStart = true;
 
-            if (Enumerable.Count(args) > 0)
+            if (args.Length > 0)
             {
-                BZ DorteVioClass = new BZ();
+                BZ bz = new BZ();
                 UInt32 exitCode = 0;
 
                 // BZ handles the arguments first; when it reports them handled, the window is
                 // never shown.
-                if (DorteVioClass.DoCommandLine(args, ref exitCode))
+                if (bz.DoCommandLine(args, ref exitCode))
                 {
                     // Values above int.MaxValue wrap, e.g. 0xFFFFFFFF returns -1.
                     return (int) exitCode;
                 }
                 // Case-sensitive exact match; any other arguments still open the window with true.
-                if (Enumerable.Count(args) == 1 && args[0] == "/STARTUP")
+                if (args.Length == 1 && args[0] == "/STARTUP")
                 {
-                    Startup = false;
+                    doEngineStart = false;
                 }
             }
 
-            Application.Run(new frmMainSummary(Startup));
+            Application.Run(new frmMainSummary(doEngineStart));
 
             return 0;
         }
@@ -77,7 +76,6 @@ namespace Keep_It_Safe
         private static void FindAndKillProcessByID()
         {
             MessageBox.Show(Pid.ToString());
-            Process currentProcess = Process.GetCurrentProcess();//gets the process id of the currently running process
 
             MessageBox.Show("here this is killing");
             Process[] list = Process.GetProcesses();//gets the processes currently running

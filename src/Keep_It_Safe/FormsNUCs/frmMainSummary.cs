@@ -202,30 +202,30 @@ namespace Keep_It_Safe.FormsNUCs
                 lblTotalThreads.Text = Convert.ToString( nTotalThreads / 1000000 );
 
             // determine protection state (switch state and service state not a reliable way)
-            bool drv = false, svc = false, hlpr = false;
+            bool svc = false, hlpr = false, usr = false;
             // The state comes from IsBzActive, per the note above, not from the switch or service
             // state.
-            bool active = bz.api.IsBzActive( ref drv, ref svc, ref hlpr );
+            bool active = bz.api.IsBzActive( ref svc, ref hlpr, ref usr );
             if( active )
                 lblTitle.Text = "selriTec Internet Shield is active";
             else
             {
                 string notActive = "";
-                // Each false flag appends one name, separated by ", ", e.g. drv and hlpr false
+                // Each false flag appends one name, separated by ", ", e.g. svc and usr false
                 // gives "svc, usr".
-                if( !drv )
+                if( !svc )
                 {
                     if( notActive != "" )
                         notActive += ", ";
                     notActive += "svc";
                 }
-                if( !svc )
+                if( !hlpr )
                 {
                     if( notActive != "" )
                         notActive += ", ";
                     notActive += "hlpr";
                 }
-                if( !hlpr )
+                if( !usr )
                 {
                     if( notActive != "" )
                         notActive += ", ";
@@ -292,12 +292,12 @@ namespace Keep_It_Safe.FormsNUCs
             if( result == DialogResult.No )
                 return;
 
-            bool drv = false, svc = false, hlpr = false;
-            bz.api.IsBzActive( ref drv, ref svc, ref hlpr );
+            bool svc = false, hlpr = false, usr = false;
+            bz.api.IsBzActive( ref svc, ref hlpr, ref usr );
 
-            // If neither the driver nor the service reports active, the form just closes. Otherwise
-            // an elevated engine stop must succeed before it closes.
-            if( !drv && !svc )
+            // If neither the service nor the helper modules report active, the form just closes.
+            // Otherwise an elevated engine stop must succeed before it closes.
+            if( !svc && !hlpr )
                 this.Close();
             else
             {
