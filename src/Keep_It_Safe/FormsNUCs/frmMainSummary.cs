@@ -61,7 +61,6 @@ namespace Keep_It_Safe.FormsNUCs
             this.doEngineStart = doEngineStart;
             processesDisplay = new DorteVio.ProcessesDisplay( bz, lvProcesses, ilIcons );
             // populate uninstaller programs; ProgramTimer may tick while the message box below is open
-            Size imageSize = new Size( 32, 32 );
             uninstallersDisplay = new DorteVio.UninstallersDisplay( bz, listView, imageList );
 
             // show version
@@ -364,7 +363,7 @@ namespace Keep_It_Safe.FormsNUCs
             Cursor = Cursors.Default;
         }
 
-        private void RunProram()
+        private void PopulatePrograms()
         {
             // populate the uninstaller-program-falures listbox
             uninstallersDisplay = new DorteVio.UninstallersDisplay( bz, listView, imageList );
@@ -391,7 +390,6 @@ namespace Keep_It_Safe.FormsNUCs
             try
             {
                 lstVirtualizedFiles.Items.Clear();
-                string wind = Environment.SystemDirectory;
                 // SystemDirectory is "" under Mono: with a separator added the root is "/" there,
                 // and the system drive's root on Windows.
                 string Drive = Path.GetPathRoot( Environment.SystemDirectory + Path.DirectorySeparatorChar );
@@ -406,10 +404,10 @@ namespace Keep_It_Safe.FormsNUCs
                 var listed = new System.Collections.Generic.HashSet<string>();
                 foreach( string pat in pattern.Split( ';' ) )
                 {
-                    foreach( FileInfo files in dirinfo.GetFiles( pat, SearchOption.AllDirectories ) )
+                    foreach( FileInfo file in dirinfo.GetFiles( pat, SearchOption.AllDirectories ) )
                     {
-                        if( listed.Add( files.FullName ) )
-                            lstVirtualizedFiles.Items.Add( files.Name );
+                        if( listed.Add( file.FullName ) )
+                            lstVirtualizedFiles.Items.Add( file.Name );
                     }
                 }
             }
@@ -424,10 +422,10 @@ namespace Keep_It_Safe.FormsNUCs
 
         private void frmMainSummary_Load( object sender, EventArgs e )
         {
-            // RunProram fills the program list and sets lblMsg. The summary controls are then
-            // shown and lblMsg is hidden, so the window opens on the summary page.
+            // PopulatePrograms fills the program list and sets lblMsg. The summary controls are
+            // then shown and lblMsg is hidden, so the window opens on the summary page.
             HideControls();
-            RunProram();
+            PopulatePrograms();
             lvProcesses.Visible = true;
             btnNewVersion.Visible = true;
             lblInternet.Visible = true;
@@ -613,23 +611,14 @@ namespace Keep_It_Safe.FormsNUCs
                 if( bz.api.CreateSnapshot( bz.api.RL_TRUSTGROUP_ID_UNTRUSTED, saveFileDialog.FileName ) )
                 {
 
-                    string[] saved;
-                    string FilePathInfo;
                     #region For loop use for creating processed bar 
-                    // Keeps the text after the last backslash, e.g. "D:\snaps\a.bz" gives "a.bz".
-                    FilePathInfo = saveFileDialog.FileNames[0];
-                    saved = FilePathInfo.Split( '\\' );
-                    FilePathInfo = saved[saved.Length - 1];
-                    int a = 600000;
-                    DateTime start = System.DateTime.Now;
-                    TimeSpan ts = System.DateTime.Now.Subtract( start );
-                    string dd = "  ..." + ts.Minutes.ToString( "00" ) + ":" + ts.Seconds.ToString( "00" ) + ":" + ts.Milliseconds.ToString( "000" );
+                    int progressSteps = 600000;
                     // Progress is i * 100 / 599999, so i = 500 reports 0 and i = 599999 reports
                     // 100. The largest product, 59,999,900, fits in an int. The snapshot has
                     // already been written when this loop runs.
-                    for( int i = 500; i < a; i++ )
+                    for( int i = 500; i < progressSteps; i++ )
                     {
-                        backgroundWorker1.ReportProgress( ( i * 100 / ( a - 1 ) ) );
+                        backgroundWorker1.ReportProgress( ( i * 100 / ( progressSteps - 1 ) ) );
                     }
                     this.Invoke( (MethodInvoker)delegate {
                     toolStripStatusLabel1.Text = "Loading ... Thanks for your patience";
@@ -698,19 +687,14 @@ namespace Keep_It_Safe.FormsNUCs
 
         private void backgroundWorker2_DoWork( object sender, System.ComponentModel.DoWorkEventArgs e )
         {
-            frmSnapshot fs = new frmSnapshot();
-            fs.Cursor = Cursors.WaitCursor;
-            int a = 700000;
+            int progressSteps = 700000;
             #region For loop use to create processed bar
-            DateTime start = System.DateTime.Now;
-            TimeSpan ts = System.DateTime.Now.Subtract( start );
-            String dd = "  ..." + ts.Minutes.ToString( "00" ) + ":" + ts.Seconds.ToString( "00" ) + ":" + ts.Milliseconds.ToString( "000" );
             // Progress runs from 0 at i = 0 to 100 at i = 699999, and 69,999,900 fits in an int.
             // The loop finishes before the restore starts, so the bar shows nothing while the
             // restore runs.
-            for( int i = 0; i < a; i++ )
+            for( int i = 0; i < progressSteps; i++ )
             {
-                backgroundWorker2.ReportProgress( ( i * 100 / ( a - 1 ) ) );
+                backgroundWorker2.ReportProgress( ( i * 100 / ( progressSteps - 1 ) ) );
             }
             // On a pool thread, like backgroundWorker1_DoWork: controls and messages go through Invoke.
             this.Invoke( (MethodInvoker)delegate {
@@ -728,7 +712,6 @@ namespace Keep_It_Safe.FormsNUCs
             {
                 this.Invoke( (MethodInvoker)delegate { MessageBox.Show( "Snapshot could not be restored" ); } );
             }
-            fs.Dispose();
         }
 
         private void backgroundWorker2_ProgressChanged( object sender, ProgressChangedEventArgs e )
@@ -769,25 +752,25 @@ namespace Keep_It_Safe.FormsNUCs
 
         private void SaveCreateInfo( string Filename )
         {
-            string textCreatButton = string.Empty;
-            string vPathVirus = System.Environment.GetEnvironmentVariable( "ProgramFiles" );
+            string createInfo = string.Empty;
+            string programFolder = System.Environment.GetEnvironmentVariable( "ProgramFiles" );
             // Round-tripping through the long time string gives today's date at that clock time
             // without milliseconds. The appended text follows the current culture's date format.
             DateTime dateTime = Convert.ToDateTime( DateTime.Now.ToLongTimeString() );
-            textCreatButton = Filename + "-" + dateTime;
-            vPathVirus += @"\selriTec SupportDock\selriTec Internet Shield\";
+            createInfo = Filename + "-" + dateTime;
+            programFolder += @"\selriTec SupportDock\selriTec Internet Shield\";
             // The file is created on the first call and appended to afterwards, one "name-time"
             // line per call.
-            if( File.Exists( vPathVirus + "CreateSnap.txt" ) != true )
+            if( File.Exists( programFolder + "CreateSnap.txt" ) != true )
             {
-                StreamWriter sw = new StreamWriter( vPathVirus + "CreateSnap.txt" );
-                sw.WriteLine( textCreatButton );
+                StreamWriter sw = new StreamWriter( programFolder + "CreateSnap.txt" );
+                sw.WriteLine( createInfo );
                 sw.Close();
             }
             else
             {
-                StreamWriter strma = File.AppendText( vPathVirus + "CreateSnap.txt" );
-                strma.WriteLine( textCreatButton );
+                StreamWriter strma = File.AppendText( programFolder + "CreateSnap.txt" );
+                strma.WriteLine( createInfo );
                 strma.Close();
             }
         }
@@ -936,16 +919,16 @@ namespace Keep_It_Safe.FormsNUCs
             Process[] p = Process.GetProcesses();
             for (int i = 0; i < p.Length; i++)
             {
-                Process thisprocess = p[i];
+                Process process = p[i];
                 // Matching the name alone kills nothing. Only a process named exactly "selriTec
                 // Internet Shield.vshost" whose Id differs from this process is killed.
-                if (thisprocess.ProcessName.Contains("selriTec Internet Shield"))
+                if (process.ProcessName.Contains("selriTec Internet Shield"))
                 {
-                    if (thisprocess.ProcessName == "selriTec Internet Shield.vshost")
+                    if (process.ProcessName == "selriTec Internet Shield.vshost")
                     {
-                        if (thisprocess.Id != thisProcess.Id)
+                        if (process.Id != thisProcess.Id)
                         {
-                            thisprocess.Kill();
+                            process.Kill();
                         }
                     }
                     

@@ -37,8 +37,6 @@ namespace Keep_It_Safe.FormsNUCs
             InitializeComponent();
             this.doEngineStart = doEngineStart;
 
-            Size size = new Size(32,32);
-
             processesDisplay = new DorteVio.ProcessesDisplay(bz, lvProcesses, ilIcons);
 
             string str = "";
@@ -155,9 +153,9 @@ namespace Keep_It_Safe.FormsNUCs
                 // and Windows can take over the drag.
                 ReleaseCapture();
 
-                // 0xA1 and 0x2 are WM_NCLBUTTONDOWN and HT_CAPTION. Sending them makes Windows
-                // drag this borderless form as if its caption bar were pressed.
-                SendMessage(this.Handle, 0xA1, 0x2, 0);
+                // WM_NCLBUTTONDOWN on HT_CAPTION makes Windows drag this borderless form as if its
+                // caption bar were pressed.
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
                 
             }
         
@@ -170,7 +168,7 @@ namespace Keep_It_Safe.FormsNUCs
 
                 ReleaseCapture();
 
-                SendMessage(this.Handle, 0xA1, 0x2, 0);
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
                 
             }
         }
