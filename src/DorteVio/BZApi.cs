@@ -258,8 +258,7 @@ namespace DorteVio
 		/// </summary>
 		public uint RestoreSnapshot(uint dwTrustGroupId, string wstrSnapshotFileName)
 		{
-            uint err = BZC_RestoreSnapshot(dwTrustGroupId, wstrSnapshotFileName);
-            return err;
+            return BZC_RestoreSnapshot(dwTrustGroupId, wstrSnapshotFileName);
 		}
 
 		// return 99 if failed elevation

@@ -183,14 +183,12 @@ namespace DorteVio
 		//-----
 		public void RemoveItem( string item )
 		{
-			XmlNode		aNode;
 			string		val;
 			
 			// Removes at most the first match. The break also stops enumeration right after the
 			// collection is changed.
-			foreach( XmlNode aNode2 in categoryNode.ChildNodes)
+			foreach( XmlNode aNode in categoryNode.ChildNodes)
 			{
-				aNode = aNode2;
 				val = aNode.Attributes.GetNamedItem("path")?.Value;
 				if (item.Equals( val, System.StringComparison.InvariantCultureIgnoreCase ))
 				{
