@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Keep_It_Safe.Tests
 {
-    /// <summary>The command-line jobs, through the built program.</summary>
+    /// <summary>The command-line arguments, through the built program.</summary>
     public class CommandLineTests
     {
         public CommandLineTests()

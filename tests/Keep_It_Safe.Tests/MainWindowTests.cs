@@ -9,7 +9,10 @@ using Xunit;
 
 namespace Keep_It_Safe.Tests
 {
-    /// <summary>The main window's jobs, through frmMainSummary as Program.Main creates it.</summary>
+    /// <summary>
+    /// The main window's pages, events and tray menu, through frmMainSummary as Program.Main
+    /// creates it.
+    /// </summary>
     public class MainWindowTests : IDisposable
     {
         frmMainSummary form;
